@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 [System.Serializable]
 public class Level
@@ -44,4 +45,8 @@ public class Level
     public int needLvlLevelGroupToUnlock;
     public int customRating;
     public int recomendedGunLevel;
+    public List<CharacterProperties> playerCharacters;
+    public List<CharacterProperties> enemyCharacters;
+    public string stage;
+    public string music;
 }

@@ -473,7 +473,7 @@ public class TutorialSceneManager : MonoBehaviour {
 		SetCharacterProperties(opponentCharacter);
 	}
 
-	private void SetCharacterProperties(GameObject characterGO) {
+	public static void SetCharacterProperties(GameObject characterGO) {
 		PlayerController playerController = characterGO.GetComponent<PlayerController>();
 		
 		// Looked up by the GameObject's name, so scene object names must match entries in

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class CharacterProperties
+{
+	public string name;
+}

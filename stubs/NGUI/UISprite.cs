@@ -1,0 +1,6 @@
+// Stands in for NGUI's sprite widget.
+using UnityEngine;
+
+public class UISprite : MonoBehaviour {
+	public string spriteName;
+}
