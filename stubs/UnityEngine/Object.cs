@@ -116,7 +116,13 @@ namespace UnityEngine {
 		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-		internal Component Clone() { return (Component) MemberwiseClone(); }
+		/// <summary>A copy of the fields; a behaviour's copy gets its own Awake and Start.</summary>
+		internal Component Clone() {
+			Component clone = (Component) MemberwiseClone();
+			MonoBehaviour behaviour = clone as MonoBehaviour;
+			if (behaviour != null) behaviour.awoken = behaviour.started = false;
+			return clone;
+		}
 	}
 
 	public class Behaviour : Component {
