@@ -16,9 +16,9 @@ public class AIPlayerAggressiveSuperArmor : AIPlayer {
         moveProbability = 10;
     }
 
-    public AIPlayerAggressiveSuperArmor(PlayerController pC) : base(pC)
+    public AIPlayerAggressiveSuperArmor(PlayerController pC) : this()
     {
-
+        InitializeAIPlayer(pC);
     }
 
     public override void ComputeNextUpdateMove()
@@ -26,7 +26,7 @@ public class AIPlayerAggressiveSuperArmor : AIPlayer {
         // Update
         GameObject enemy = playerController.getEnemy();
         // Asks for a new target whenever the current one is human-controlled.
-        if (enemy.GetComponent<PlayerController>().GetHumanPlayer())
+        if (enemy != null && enemy.GetComponent<PlayerController>().GetHumanPlayer())
         {
             gameInputs.changeTarget = true;
         }

@@ -373,8 +373,8 @@ public class TutorialSceneManager : MonoBehaviour {
 			}
 
 		} else if (currentInstruction == "Complete") {
-			// Last step: there is no counter and no TaskCompleted, so the tutorial stays here
-			// until Exit or Next is pressed.
+			// Last step: there is no counter and no TaskCompleted, and Next is ignored, so the
+			// tutorial stays here until Exit is pressed.
 			if (firstExecution) {
 				InputManager.Instance.DisableVirtualControl();
 				GameObject.Find("UI Root").transform.Find("Buttons").gameObject.SetActive(false);
@@ -528,11 +528,11 @@ public class TutorialSceneManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Skips the current step and is ignored while a step is already finishing. It runs the AI and
-	/// clone cleanup whatever the current step is.
+	/// Skips the current step and is ignored while a step is already finishing or on the last
+	/// step. It runs the AI and clone cleanup whatever the current step is.
 	/// </summary>
 	public void NextButtonPressed() {
-		if (buttonPressed || taskCompleted) {
+		if (buttonPressed || taskCompleted || instructionIndex == instructions.Length - 1) {
 			return;
 		}
 		buttonPressed = true;

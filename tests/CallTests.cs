@@ -27,7 +27,8 @@ public class CallTests {
 		Assert.False(camera.enabled);
 		Assert.Equal(new Color(0, 0, 0, 0), camera.backgroundColor);
 		Assert.Equal(CameraClearFlags.SolidColor, camera.clearFlags);
-		Assert.NotNull(gameObject.GetComponent<AudioListener>());
+		// Its listener stays off beside the scene's own.
+		Assert.False(gameObject.GetComponent<AudioListener>().enabled);
 
 		Object.Destroy(gameObject);
 		Engine.Frame(Program.FRAME_TIME);

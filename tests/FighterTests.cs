@@ -86,16 +86,20 @@ public class FighterTests {
 		aiController.Active = true;
 	}
 
-	[Fact]
-	public void AggressiveOpponentChargesWhenFarThenClosesInAndAttacks() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AggressiveOpponentChargesWhenFarThenClosesInAndAttacks(bool givenItsFighter) {
 		Engine.Clear();
 		Random.InitState(3);
 		PlayerController player = Fighter("GohanKid", 0);
 		PlayerController computer = Fighter("Piccolo1", 12);
+		computer.ki = 40;
+		Computer(computer, givenItsFighter ? new AIPlayerAggressiveSuperArmor(computer) : new AIPlayerAggressiveSuperArmor());
+		// With no enemy yet it waits.
+		Frames(1);
 		player.FindEnemy();
 		computer.FindEnemy();
-		computer.ki = 40;
-		Computer(computer, new AIPlayerAggressiveSuperArmor());
 		// Over half its ki, it goes on charging where it stands until full.
 		Frames(40);
 		Assert.True(computer.ki > 70);

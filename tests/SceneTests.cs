@@ -25,6 +25,13 @@ public class SceneTests {
 		Assert.Equal(steps, shown);
 		Assert.Equal("GokuSS", Shown("icon"));
 		Assert.Equal(0, GameObject.Find("GokuNormal").GetComponent<Animator>().speed);
+		// Next is ignored on the last step, and Exit still leaves.
+		Program.Run("Next");
+		Program.Run("250");
+		Assert.Equal("Complete", Shown("step"));
+		Program.Run("Exit");
+		Program.Run("150");
+		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -32,6 +32,8 @@ namespace UnityEngine.VELDAREX
                     _Camera.enabled = false;
                     _Camera.hideFlags = HideFlags.HideAndDontSave;
                     _GameObject.AddComponent<VELDAREX_SnapshotCamera>();
+                    // The listener that RequireComponent adds stays off, so the scene's own is the only one.
+                    _GameObject.GetComponent<AudioListener>().enabled = false;
                 }
                 return _GameObject.GetComponent<VELDAREX_SnapshotCamera> ();
             }
