@@ -450,12 +450,12 @@ public class TutorialSceneManager : MonoBehaviour {
 	/// The bars HUD is parented only to the opponent.
 	/// </summary>
 	private void InitializeCharacters() {
-		GameObject playerCharacter = GameObject.Find("GohanKid").transform.gameObject;
-		GameObject opponentCharacter = GameObject.Find("Piccolo1").transform.gameObject;
+		GameObject playerCharacter = GameObject.Find("GohanKid");
+		GameObject opponentCharacter = GameObject.Find("Piccolo1");
 		
 		//Instantiate HUD
 		GameObject barsHUDPrefab = (GameObject) Resources.Load("UI/CanvasBars");
-		GameObject barsInstance = (GameObject) Instantiate (barsHUDPrefab) as GameObject;
+		GameObject barsInstance = (GameObject) Instantiate (barsHUDPrefab);
 		
 		playerCharacter.GetComponent<PlayerController>().InitializePlayer();
 		playerCharacter.GetComponent<PlayerController>().FindEnemy();
@@ -502,7 +502,7 @@ public class TutorialSceneManager : MonoBehaviour {
 		clone.SetActive(true);
 
 		GameObject barsHUDPrefab = (GameObject) Resources.Load("UI/CanvasBars");
-		GameObject barsInstance = (GameObject) Instantiate (barsHUDPrefab) as GameObject;
+		GameObject barsInstance = (GameObject) Instantiate (barsHUDPrefab);
 		
 		clone.GetComponent<PlayerController>().InitializePlayer();
 		clone.GetComponent<PlayerController>().FindEnemy();
@@ -565,7 +565,7 @@ public class TutorialSceneManager : MonoBehaviour {
 	}
 
 	private void LoadPoolerManager() {
-		GameObject poolerManager = (GameObject) Instantiate(Resources.Load("Battle/ObjectPoolerManager"));
+		Instantiate(Resources.Load("Battle/ObjectPoolerManager"));
 	}
 
 }
