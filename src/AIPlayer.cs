@@ -130,8 +130,7 @@ public abstract class AIPlayer {
         GameObject enemy = playerController.getEnemy();
         Transform playerTransform = playerController.transform;
 
-        float distance = Vector2.Distance(enemy.transform.position, playerTransform.position);
-        return distance;
+        return Vector2.Distance(enemy.transform.position, playerTransform.position);
     }
 
     // Checks if enemy's energy is close
@@ -235,8 +234,7 @@ public abstract class AIPlayer {
         GameObject enemy = playerController.getEnemy();
         Animator enemyAnimator = enemy.GetComponent<Animator>();
         // Requires a Hit bool parameter on the enemy's Animator.
-        bool enemyHit = enemyAnimator.GetBool("Hit");        
-        return enemyHit;
+        return enemyAnimator.GetBool("Hit");
     }
 
     protected void MoveForwardToEnemy()
@@ -330,27 +328,14 @@ public abstract class AIPlayer {
     /// </summary>
     public void SetInputs()
     {
-        // Get inputs from gameInput class
-        bool attack = gameInputs.attack;
-        bool energy = gameInputs.energy;
-        bool special = gameInputs.special;
-        bool charge = gameInputs.charge;
-        bool guard = gameInputs.guard;
-
-        float horizontal = gameInputs.horizontal;
-        float vertical = gameInputs.vertical;
-
         // Set inputs in player controller
-        playerController.SetInputs(attack, energy, special, charge, guard, horizontal, vertical);
+        playerController.SetInputs(gameInputs.attack, gameInputs.energy, gameInputs.special, gameInputs.charge, gameInputs.guard, gameInputs.horizontal, gameInputs.vertical);
     }
 
     public void SetUpdateInputs()
     {
-        bool dash = gameInputs.dash;
-        bool changeTarget = gameInputs.changeTarget;
-        bool transformation = gameInputs.transformation;
         // Set inputs in player controller
-        playerController.SetUpdateInputs(dash, changeTarget, transformation);
+        playerController.SetUpdateInputs(gameInputs.dash, gameInputs.changeTarget, gameInputs.transformation);
     }
 
     protected bool CheckForTransformation()

@@ -60,15 +60,13 @@ public class CoolerArmManager : StageHazardController {
 			if (transform.position.x < xRange.x) {
 				movingLeft = false;
 			} else {
-				Vector3 direction = transform.right * -1;
-				AdjustPosition(direction, horizontalSpeed);
+				AdjustPosition(transform.right * -1, horizontalSpeed);
 			}
 		} else {
 			if (transform.position.x > xRange.y) {
 				movingLeft = true;
 			} else {
-				Vector3 direction = transform.right;
-				AdjustPosition(direction, horizontalSpeed);
+				AdjustPosition(transform.right, horizontalSpeed);
 			}
 		}
 	}
@@ -79,8 +77,7 @@ public class CoolerArmManager : StageHazardController {
 			// After sinking fully, picks a fresh wait before the next rise.
 			moveVerticalCurrentTime = Random.Range(moveVerticalTimeRange.x, moveVerticalTimeRange.y);
 		} else {
-			Vector3 direction = transform.up * -1;
-			AdjustPosition(direction, verticalSpeed);
+			AdjustPosition(transform.up * -1, verticalSpeed);
 		}
 	}
 	
@@ -88,8 +85,7 @@ public class CoolerArmManager : StageHazardController {
 		if (transform.position.y > yUpLimit) {
 			showingArm = false;
 		} else {
-			Vector3 direction = transform.up;
-			AdjustPosition(direction, verticalSpeed);
+			AdjustPosition(transform.up, verticalSpeed);
 		}
 	}
 	
@@ -98,8 +94,7 @@ public class CoolerArmManager : StageHazardController {
 	/// 30 units per second.
 	/// </summary>
 	private void AdjustPosition(Vector3 direction, float speed) {
-		Vector3 newPosition = transform.position + direction * speed;
-		transform.position = newPosition;
+		transform.position = transform.position + direction * speed;
 	}
 
 	/// <summary>
@@ -108,7 +103,6 @@ public class CoolerArmManager : StageHazardController {
 	/// </summary>
 	protected void ToogleCollider() {
 		currentTime -= Time.deltaTime;
-		Rigidbody2D rigidbody = GetComponent<Rigidbody2D>();
 
 		if (currentTime <= 0) {
 			Collider2D[] colliders = gameObject.GetComponentsInChildren<Collider2D>();

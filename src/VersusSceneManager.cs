@@ -61,7 +61,6 @@ public class VersusSceneManager : MonoBehaviour {
 		}
 		else if (numberOfSprites == 3) {
 			float characterScale = (spriteMinXPos + spriteMaxXPos)/2;
-			float substractForCloseSprite = characterScale/2;
 			// Three sprites land at 0, 175 and 350.
 			Vector3 characterSpritePos = new Vector3(direction * spriteMinXPos, 0, 0);
 			Vector3 characterSpritePos2 = new Vector3(direction * characterScale, 0 ,0);
@@ -71,7 +70,6 @@ public class VersusSceneManager : MonoBehaviour {
 			InitializeCharacterSprite(characterProperties[2], characterSpritePos3, parentTransform, playerTeam);
 		}
 		else if (numberOfSprites == 4) {
-			float characterScale = (spriteMinXPos + spriteMaxXPos)/2;
 			// Four sprites land at 0, 125, 250 and 375, so the last one goes past spriteMaxXPos.
 			// Team sizes other than 1 to 4 place nothing.
 			float characterOffset = 125.0f;
