@@ -46,24 +46,24 @@ public class VersusSceneManager : MonoBehaviour {
 		
 		if (numberOfSprites == 1) {
 			// With min 0 and max 350, a lone sprite sits at 175.
-			float characterScale = (spriteMinXPos + spriteMaxXPos)/2;
-			Vector3 characterSpritePos = new Vector3(direction * characterScale, 0, 0);
+			float spriteMiddleXPos = (spriteMinXPos + spriteMaxXPos)/2;
+			Vector3 characterSpritePos = new Vector3(direction * spriteMiddleXPos, 0, 0);
 			InitializeCharacterSprite(characterProperties[0], characterSpritePos, parentTransform, playerTeam);
 		}
 		else if (numberOfSprites == 2) {
-			float characterScale = (spriteMinXPos + spriteMaxXPos)/2;
+			float spriteMiddleXPos = (spriteMinXPos + spriteMaxXPos)/2;
 			// Two sprites land at 87.5 and 262.5.
-			float substractForCloseSprite = characterScale/2;
-			Vector3 characterSpritePos = new Vector3(direction * (characterScale - substractForCloseSprite), 0, 0);
-			Vector3 characterSpritePos2 = new Vector3(direction * (characterScale + substractForCloseSprite), 0, 0);
+			float substractForCloseSprite = spriteMiddleXPos/2;
+			Vector3 characterSpritePos = new Vector3(direction * (spriteMiddleXPos - substractForCloseSprite), 0, 0);
+			Vector3 characterSpritePos2 = new Vector3(direction * (spriteMiddleXPos + substractForCloseSprite), 0, 0);
 			InitializeCharacterSprite(characterProperties[0], characterSpritePos, parentTransform, playerTeam);
 			InitializeCharacterSprite(characterProperties[1], characterSpritePos2, parentTransform, playerTeam);
 		}
 		else if (numberOfSprites == 3) {
-			float characterScale = (spriteMinXPos + spriteMaxXPos)/2;
+			float spriteMiddleXPos = (spriteMinXPos + spriteMaxXPos)/2;
 			// Three sprites land at 0, 175 and 350.
 			Vector3 characterSpritePos = new Vector3(direction * spriteMinXPos, 0, 0);
-			Vector3 characterSpritePos2 = new Vector3(direction * characterScale, 0 ,0);
+			Vector3 characterSpritePos2 = new Vector3(direction * spriteMiddleXPos, 0 ,0);
 			Vector3 characterSpritePos3 = new Vector3(direction * spriteMaxXPos, 0, 0);
 			InitializeCharacterSprite(characterProperties[0], characterSpritePos, parentTransform, playerTeam);
 			InitializeCharacterSprite(characterProperties[1], characterSpritePos2, parentTransform, playerTeam);
