@@ -94,7 +94,7 @@ public class TutorialSceneManager : MonoBehaviour {
 					moveTime = 0.0f;
 					TaskCompleted();
 				}
-				UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+				UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 				label.text = "Move for " + moveTime.ToString("F2") + " seconds";
 			} 
 
@@ -114,7 +114,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Hit your opponent " + hitCount + " times";
 
 		} else if (currentInstruction == "Energy Attack") {
@@ -132,7 +132,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Hit your opponent with energy " + hitCount + " times";
 
 		} else if (currentInstruction == "Charge") {
@@ -152,7 +152,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				TaskCompleted();
 			}
 
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Charge your " + kiCharged.ToString("F0") + "% ki to 100%";
 
 		} else if (currentInstruction == "Block") {
@@ -179,7 +179,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				opponentController.ResetInputs();
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Block your opponent attack " + hitCount + " times";
 
 		} else if (currentInstruction == "Special Attack") {
@@ -197,7 +197,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Hit your opponent with " + hitCount + " special attacks";
 
 		} else if (currentInstruction == "Launch Attack") {
@@ -218,7 +218,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform " + hitCount + " launch attack";
 
 		} else if (currentInstruction == "Teleport Attack") {
@@ -236,7 +236,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform a teleport attack " + hitCount + " times";
 
 		} else if (currentInstruction == "Strong Energy Attack") {
@@ -254,7 +254,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform a strong energy attack " + hitCount + " times";
 
 		} else if (currentInstruction == "Rush Attack") {
@@ -272,7 +272,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform a rush attack " + hitCount + " times";
 
 		} else if (currentInstruction == "Quick Special Attack") {
@@ -290,7 +290,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				hitCount = 0;
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform a quick special attack " + hitCount + " times";
 			
 		} else if (currentInstruction == "Counter Attack") {
@@ -314,7 +314,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				opponentController.ResetInputs();
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Perform a counter attack " + hitCount + " times";
 
 		} else if (currentInstruction == "Change Target") {
@@ -336,7 +336,7 @@ public class TutorialSceneManager : MonoBehaviour {
 				RemoveClones();
 				TaskCompleted();
 			}
-			UILabel label = currentInstructionGO.transform.Find("Task").transform.Find("Label").GetComponent<UILabel>();
+			UILabel label = currentInstructionGO.transform.Find("Task").Find("Label").GetComponent<UILabel>();
 			label.text = "Change Target " + changeTarget + " times";
 
 		} else if (currentInstruction == "Transform") {
@@ -417,10 +417,10 @@ public class TutorialSceneManager : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 		GameObject successLabelGO = GameObject.Find("UI Root").transform.Find("CompleteLabel").gameObject;
 		successLabelGO.SetActive(false);
-		GameObject currentInstructionGO = GameObject.Find("UI Root").transform.Find("Instructions").transform.Find(instructions[instructionIndex]).gameObject;
+		GameObject currentInstructionGO = GameObject.Find("UI Root").transform.Find("Instructions").Find(instructions[instructionIndex]).gameObject;
 		currentInstructionGO.SetActive(false);
 		instructionIndex++;
-		GameObject nextInstructionGO = GameObject.Find("UI Root").transform.Find("Instructions").transform.Find(instructions[instructionIndex]).gameObject;
+		GameObject nextInstructionGO = GameObject.Find("UI Root").transform.Find("Instructions").Find(instructions[instructionIndex]).gameObject;
 		nextInstructionGO.SetActive(true);
 		playerCharacterGO.transform.position = playerCharacterPosition;
 		opponentCharacterGO.transform.position = opponentCharacterPosition;
